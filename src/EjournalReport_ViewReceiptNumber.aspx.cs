@@ -345,7 +345,7 @@ public class EjournalReport_ViewReceiptNumber : System.Web.UI.Page, IRequiresSes
         r.Append("<th align='center' style='min-width:180px;'>" + "Receipt Number<br />(Receipt)" + "</th>"); 
         r.Append("<th align='center' style='min-width:180px;'>" + "Receipt Number<br />(E-Journal)" + "</th>");
         r.Append("</tr>");
-        //تحميل بيانات
+        //Load data.
         if (rs.Rows.Count == 0)
         {
             r.Append("<tr style='min-width:980px;height: 23px;'>");
@@ -396,7 +396,7 @@ public class EjournalReport_ViewReceiptNumber : System.Web.UI.Page, IRequiresSes
         r.Append("<th align='center' style='min-width:180px;'>" + "Receipt Number<br />(Receipt Full Tax)" + "</th>"); 
         r.Append("<th align='center' style='min-width:180px;'>" + "Receipt Number<br />(E-Journal Full Tax)" + "</th>");
         r.Append("</tr>");
-        //تحميل بيانات
+        //Load data.
         if (rsFull.Rows.Count == 0)
         {
             r.Append("<tr style='min-width:980px;height: 23px;'>");
