@@ -58,8 +58,8 @@ public class EjournalReport_ViewReceiptNumber : System.Web.UI.Page, IRequiresSes
             {
                 if ((Request.QueryString["shopId"] != null) && (Request.QueryString["date"] != null))
                 {
-                    shopId = Request.QueryString["shopId"].ToString();
-                    date = Request.QueryString["date"].ToString();
+                    shopId = Request.QueryString["shopId"];
+                    date = Request.QueryString["date"];
                     int shopIdValue;
                     if (int.TryParse(shopId, out shopIdValue))
                     {
@@ -86,19 +86,13 @@ public class EjournalReport_ViewReceiptNumber : System.Web.UI.Page, IRequiresSes
    {
        try
         {
-            StringBuilder h = new StringBuilder();
-            DataTable rs = new DataTable();
-            DataTable rsFull = new DataTable();
+            DataTable rs;
+            DataTable rsFull;
 
-            DataTable rsReceiptTran = new DataTable();
-            DataTable rsReceiptPrint = new DataTable();
-            DataTable rsFullTran = new DataTable();
-            DataTable rsFullPrint = new DataTable();
-
-            rsReceiptTran = getReceiptNumberTransaction(shopId, date, lang);
-            rsReceiptPrint = getReceiptNumberEPrint(shopId, date);
-            rsFullTran = getReceiptNumberFullTransaction(shopId, date, lang);
-            rsFullPrint = getReceiptNumberFullEPrint(shopId, date);
+            DataTable rsReceiptTran = getReceiptNumberTransaction(shopId, date, lang);
+            DataTable rsReceiptPrint = getReceiptNumberEPrint(shopId, date);
+            DataTable rsFullTran = getReceiptNumberFullTransaction(shopId, date, lang);
+            DataTable rsFullPrint = getReceiptNumberFullEPrint(shopId, date);
 
 
             if (rsReceiptTran.Rows.Count < rsReceiptPrint.Rows.Count)
@@ -118,9 +112,7 @@ public class EjournalReport_ViewReceiptNumber : System.Web.UI.Page, IRequiresSes
                 rsFull = getMainReceiptNumberFullTransaction(shopId, date, lang);
             }
 
-            h = genReceiptNumberTable(rs, rsFull, lang);
-           
-            lbResult.Text = h.ToString();
+            lbResult.Text = genReceiptNumberTable(rs, rsFull, lang).ToString();
 
         }
         catch (Exception err)
